@@ -386,27 +386,27 @@ namespace DorvaTro
             lock (Lockobject)
             {
                 // Reset under the lock because callbacks from earlier stops decrement the counter
-                // on other threads.
+                // on other threads. Held until every stop is counted, as in StopAllSolneDorServices.
                 StopAllDone = 0;
-            }
-            MarkedForRestart = true;
+                MarkedForRestart = true;
 
-            ServicesToRestart.Clear();
+                ServicesToRestart.Clear();
 
-            for (int i = 0; i < listViewSolneDorServices.SelectedItems.Count; i++)
-            {
-                SolneDorService tempService = ((ListViewItemService)listViewSolneDorServices.SelectedItems[i]).ParentService;
-                ServicesToRestart.Add(tempService.Service);
-
-                foreach (ServiceController sc in tempService.Service.DependentServices)
+                for (int i = 0; i < listViewSolneDorServices.SelectedItems.Count; i++)
                 {
-                    if (!(ServicesToRestart.Contains(sc)) && (sc.Status == ServiceControllerStatus.Running))
-                    {
-                        ServicesToRestart.Add(sc);
-                    }
-                }
+                    SolneDorService tempService = ((ListViewItemService)listViewSolneDorServices.SelectedItems[i]).ParentService;
+                    ServicesToRestart.Add(tempService.Service);
 
-                StopThisService(tempService);
+                    foreach (ServiceController sc in tempService.Service.DependentServices)
+                    {
+                        if (!(ServicesToRestart.Contains(sc)) && (sc.Status == ServiceControllerStatus.Running))
+                        {
+                            ServicesToRestart.Add(sc);
+                        }
+                    }
+
+                    StopThisService(tempService);
+                }
             }
         }
 
@@ -505,35 +505,37 @@ namespace DorvaTro
             if (HasAdminRights)
             {
                 ServicesToRestart.Clear();
+                // Held until every stop is counted, so that a stop which ends at once cannot
+                // bring the count back to zero and start the restart early.
                 lock (Lockobject)
                 {
                     StopAllDone = 0;
-                }
                 
 
-                StopThisService(Localhost.UPDATER);
+                    StopThisService(Localhost.UPDATER);
 
-                StopThisService(Localhost.UPDATESVR);
+                    StopThisService(Localhost.UPDATESVR);
 
-                StopThisService(Localhost.OPC);
+                    StopThisService(Localhost.OPC);
 
-                StopThisService(Localhost.VA);
+                    StopThisService(Localhost.VA);
 
 
-                StopThisService(Localhost.CORE);
-                try
-                {
-                    if (Localhost.CORE.NotInstalled)
+                    StopThisService(Localhost.CORE);
+                    try
                     {
-                        StopThisService(Localhost.MDS);
+                        if (Localhost.CORE.NotInstalled)
+                        {
+                            StopThisService(Localhost.MDS);
+                        }
+                        else
+                        {
+                            StopThisService(Localhost.CORE);
+                        }
                     }
-                    else
+                    catch
                     {
-                        StopThisService(Localhost.CORE);
                     }
-                }
-                catch
-                {
                 }
             }
             else

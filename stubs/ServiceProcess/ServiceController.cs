@@ -129,7 +129,9 @@ namespace System.ServiceProcess
         private void WriteStatus(string[] lines, ServiceControllerStatus status)
         {
             lines[0] = status.ToString();
-            File.WriteAllLines(FilePath, lines);
+            // Written beside the file and moved over it, so that a reader never sees it half written.
+            File.WriteAllLines(FilePath + ".new", lines);
+            File.Replace(FilePath + ".new", FilePath, null);
         }
     }
 }
