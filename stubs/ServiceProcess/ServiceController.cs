@@ -42,14 +42,7 @@ namespace System.ServiceProcess
         {
             get
             {
-                List<ServiceController> result = new List<ServiceController>();
-                string[] lines = ReadLines();
-                for (int i = 1; i < lines.Length; i++)
-                {
-                    if (lines[i].Trim().Length > 0)
-                        result.Add(new ServiceController(lines[i].Trim()));
-                }
-                return result.ToArray();
+                return Dependents(ReadLines());
             }
         }
 
@@ -79,7 +72,7 @@ namespace System.ServiceProcess
                 string[] lines = ReadLines();
                 if (ReadStatus(lines) == ServiceControllerStatus.Stopped)
                     throw new InvalidOperationException("Service " + Name + " is not running.");
-                foreach (ServiceController dependent in DependentServices)
+                foreach (ServiceController dependent in Dependents(lines))
                 {
                     if (ReadStatus(dependent.ReadLines()) == ServiceControllerStatus.Running)
                         dependent.Stop();
@@ -121,6 +114,17 @@ namespace System.ServiceProcess
             }
         }
 
+        private static ServiceController[] Dependents(string[] lines)
+        {
+            List<ServiceController> result = new List<ServiceController>();
+            for (int i = 1; i < lines.Length; i++)
+            {
+                if (lines[i].Trim().Length > 0)
+                    result.Add(new ServiceController(lines[i].Trim()));
+            }
+            return result.ToArray();
+        }
+
         private static ServiceControllerStatus ReadStatus(string[] lines)
         {
             return (ServiceControllerStatus)Enum.Parse(typeof(ServiceControllerStatus), lines[0].Trim());
@@ -130,8 +134,9 @@ namespace System.ServiceProcess
         {
             lines[0] = status.ToString();
             // Written beside the file and moved over it, so that a reader never sees it half written.
-            File.WriteAllLines(FilePath + ".new", lines);
-            File.Replace(FilePath + ".new", FilePath, null);
+            string path = FilePath;
+            File.WriteAllLines(path + ".new", lines);
+            File.Replace(path + ".new", path, null);
         }
     }
 }

@@ -57,12 +57,11 @@ namespace ServiceManager.Tests
             ConfigFileHandler.Write(ref ssm, ref sts);
         }
 
-        protected ServiceManagerForm Start(params string[] args)
+        protected void Start(params string[] args)
         {
             Form = Program.CreateForm(args);
             Form.Show();
             Pump(700);
-            return Form;
         }
 
         protected static void Pump(int milliseconds)
@@ -75,12 +74,13 @@ namespace ServiceManager.Tests
             }
         }
 
-        protected static void PumpUntil(Func<bool> done, int milliseconds = 10000)
+        protected void PumpUntil(Func<bool> done, int milliseconds = 10000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
             while (!done())
             {
-                Assert.True(DateTime.Now < end, "timed out " + string.Join(",", System.IO.Directory.GetFiles(Environment.GetEnvironmentVariable("SERVICE_STATES")).Select(f => System.IO.Path.GetFileName(f) + "=" + System.IO.File.ReadAllLines(f)[0])));
+                if (DateTime.Now >= end)
+                    Assert.Fail("timed out; states: " + string.Join(",", Directory.GetFiles(States).Select(f => Path.GetFileName(f) + "=" + State(Path.GetFileName(f)))));
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
@@ -128,7 +128,7 @@ namespace ServiceManager.Tests
             return path;
         }
 
-        public virtual void Dispose()
+        public void Dispose()
         {
             if (Form != null && !Form.IsDisposed)
                 Form.Dispose();
