@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Data;
+using System.Text;
+using System.Security.Cryptography;
 
 namespace DorvaTro
 {
@@ -69,6 +71,14 @@ namespace DorvaTro
                 stsc.ShowNotInstalled = bool.Parse(CurrentRow["ShowNotInstalled"].ToString());
                 stsc.UserName = CurrentRow["Username"].ToString();
                 stsc.Password = CurrentRow["Password"].ToString();
+                try
+                {
+                    stsc.Password = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(stsc.Password), null, DataProtectionScope.CurrentUser));
+                }
+                catch
+                {
+                    // A file written before the password was protected holds it as plain text.
+                }
             }
         }
 
@@ -92,9 +102,10 @@ namespace DorvaTro
             GlobalDataSet.Tables[tableNameSTS].Columns.Add("Password");
 
             // The columns were added without a type, so every value is stored as a string.
-            // bool.Parse reads back the "True"/"False" that ToString wrote.
+            // bool.Parse reads back the "True"/"False" that ToString wrote. The password is stored
+            // protected for the current user, never as plain text.
             GlobalDataSet.Tables[tableNameSSM].Rows.Add(ssmc.AutoHide.ToString());
-            GlobalDataSet.Tables[tableNameSTS].Rows.Add(stsc.Name, stsc.IP, stsc.WaitTime.ToString(), stsc.ShowBalloon.ToString(), stsc.ShowNotInstalled.ToString(), stsc.UserName, stsc.Password);
+            GlobalDataSet.Tables[tableNameSTS].Rows.Add(stsc.Name, stsc.IP, stsc.WaitTime.ToString(), stsc.ShowBalloon.ToString(), stsc.ShowNotInstalled.ToString(), stsc.UserName, Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(stsc.Password), null, DataProtectionScope.CurrentUser)));
 
             XMLEncryptor XMLCrypter = new XMLEncryptor("solnedor", "servicemanager");
             string path = "";

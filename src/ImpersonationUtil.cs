@@ -14,6 +14,9 @@ namespace DorvaTro
 		public static extern int DuplicateToken(IntPtr Token, int impersonationLevel,
 			ref IntPtr NewToken);
 
+		[DllImport("kernel32.dll", CharSet = CharSet.Auto)]
+		public static extern bool CloseHandle(IntPtr handle);
+
 		/// <summary>
 		/// Returns true only when the logon and the token duplication both succeed and Impersonate
 		/// has switched the current thread's identity.
@@ -32,7 +35,9 @@ namespace DorvaTro
 				{
 					WindowsIdentity windowsIdentity = new WindowsIdentity(userTokenDuplicate);
 					context = windowsIdentity.Impersonate();
+					CloseHandle(userTokenDuplicate);
 				}
+				CloseHandle(userToken);
 			}
 
 			return (context != null);

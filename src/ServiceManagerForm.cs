@@ -521,7 +521,7 @@ namespace DorvaTro
                     StopThisService(Localhost.VA);
 
 
-                    StopThisService(Localhost.CORE);
+                    StopThisService(Localhost.DM);
                     try
                     {
                         if (Localhost.CORE.NotInstalled)

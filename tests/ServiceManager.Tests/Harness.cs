@@ -50,10 +50,10 @@ namespace ServiceManager.Tests
                 Service(name, status);
         }
 
-        protected void WriteSettings(int waitTime, bool showNotInstalled, bool showBalloon = true)
+        protected void WriteSettings(int waitTime, bool showNotInstalled, bool showBalloon = true, string password = "")
         {
             SSMConfig ssm = new SSMConfig();
-            STSConfig sts = new STSConfig { WaitTime = waitTime, ShowNotInstalled = showNotInstalled, ShowBalloon = showBalloon };
+            STSConfig sts = new STSConfig { WaitTime = waitTime, ShowNotInstalled = showNotInstalled, ShowBalloon = showBalloon, Password = password };
             ConfigFileHandler.Write(ref ssm, ref sts);
         }
 

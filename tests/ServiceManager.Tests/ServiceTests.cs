@@ -65,10 +65,14 @@ namespace ServiceManager.Tests
             Assert.Equal(new[] { "CORE", "OPC", "VA" }, ListOrder());
         }
 
-        [Fact]
-        public void StopAllStopsAllButMdsAndTheDependentsOfCore()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void StopAllStopsAllButMdsAndTheDependentsOfCore(bool dmDependsOnCore)
         {
             AllServices("Running");
+            if (!dmDependsOnCore)
+                Service("VMS_CORE", "Running");
             Start();
             Get<Button>("button1").PerformClick();
             PumpUntil(() => AllAre("Stopped", StoppedByStopAll));

@@ -36,10 +36,25 @@ namespace ServiceManager.Tests
         [Fact]
         public void StartReadsTheSettingsFile()
         {
-            WriteSettings(7, true);
+            WriteSettings(7, true, password: "geheim");
+            Assert.DoesNotContain("geheim", System.IO.File.ReadAllText(SettingsFile));
             Start();
             Assert.Equal(7, Current.WaitTime);
             Assert.True(Current.ShowNotInstalled);
+            Assert.Equal("geheim", Current.Password);
+        }
+
+        [Fact]
+        public void APasswordStoredAsPlainTextIsStillRead()
+        {
+            WriteSettings(7, true);
+            XmlDocument saved = new XmlDocument();
+            saved.Load(SettingsFile);
+            saved.SelectSingleNode("//Password").InnerText = "geheim";
+            saved.Save(SettingsFile);
+            Start();
+            Assert.Equal("geheim", Current.Password);
+            Assert.Equal(7, Current.WaitTime);
         }
 
         [Fact]
