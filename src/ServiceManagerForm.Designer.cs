@@ -196,7 +196,7 @@ namespace DorvaTro
             // 
             this.timerInit.Enabled = true;
             this.timerInit.Interval = 500;
-            this.timerInit.Tick += new System.EventHandler(this.Timer1Tick);
+            this.timerInit.Tick += new System.EventHandler(this.TimerInitTick);
             // 
             // timerKillBallonText
             // 
@@ -379,9 +379,9 @@ namespace DorvaTro
             this.MinimizeBox = false;
             this.Name = "ServiceManagerForm";
             this.ShowInTaskbar = false;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1FormClosing);
-            this.Load += new System.EventHandler(this.Form1Load);
-            this.DoubleClick += new System.EventHandler(this.Form1DoubleClick);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ServiceManagerFormFormClosing);
+            this.Load += new System.EventHandler(this.ServiceManagerFormLoad);
+            this.DoubleClick += new System.EventHandler(this.ServiceManagerFormDoubleClick);
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ServiceManagerForm_MouseDown);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ServiceManagerFormMouseMove);
             this.contextMenuStripTray.ResumeLayout(false);

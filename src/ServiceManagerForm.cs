@@ -160,7 +160,7 @@ namespace DorvaTro
             InitializeComponent();
 
             // The command is not run here. timerLastCommand fires once after 1000 ms, after
-            // Form1Load has read the configuration and initialised Localhost.
+            // ServiceManagerFormLoad has read the configuration and initialised Localhost.
             if (!lastcommand.ToLower().Equals(""))
             {
                 Lastcommand = lastcommand;
@@ -174,7 +174,7 @@ namespace DorvaTro
 
         #region UI
 
-        private void Form1Load(object sender, EventArgs e)
+        private void ServiceManagerFormLoad(object sender, EventArgs e)
         {
 
             panel2.BackgroundImage = (Image)(Properties.Resources.closebutton);
@@ -219,7 +219,7 @@ namespace DorvaTro
         /// Closing normally hides the form to the tray. It only really closes when Exit is set or
         /// Windows is shutting down.
         /// </summary>
-        private void Form1FormClosing(object sender, FormClosingEventArgs e)
+        private void ServiceManagerFormFormClosing(object sender, FormClosingEventArgs e)
         {
             if (e.CloseReason == CloseReason.WindowsShutDown)
             {
@@ -242,7 +242,7 @@ namespace DorvaTro
             StartAllSolneDorServices();
         }
 
-        private void Form1DoubleClick(object sender, EventArgs e)
+        private void ServiceManagerFormDoubleClick(object sender, EventArgs e)
         {
 
         }
@@ -782,7 +782,7 @@ namespace DorvaTro
             }
         }
 
-        public bool Foobar()
+        public bool IsStartingAndStopping()
         {
             return Starting ? Stopping : Starting;
         }
@@ -887,11 +887,11 @@ namespace DorvaTro
         /// One-shot: the timer disables itself on the first tick. On autostart or with AutoHide the
         /// window is hidden instead of updated. timerCheckServices keeps polling either way.
         /// </summary>
-        private void Timer1Tick(object sender, EventArgs e)
+        private void TimerInitTick(object sender, EventArgs e)
         {
 
             timerInit.Enabled = false;
-            // MyConfigurationData was filled in Form1Load, which runs before this first tick.
+            // MyConfigurationData was filled in ServiceManagerFormLoad, which runs before this first tick.
             if (AutostartCalled || MyConfigurationData.AutoHide)
             {
                 Hide();
