@@ -177,10 +177,10 @@ namespace DorvaTro
         private void ServiceManagerFormLoad(object sender, EventArgs e)
         {
 
-            panel2.BackgroundImage = (Image)(Properties.Resources.closebutton);
-            panel1.BackgroundImage = (Image)(Properties.Resources.minimaze);
-            panel3.BackgroundImage = (Image)(Properties.Resources.config_unmarked);
-            panel4.BackgroundImage = (Image)(Properties.Resources.Logo);
+            panel2.BackgroundImage = Properties.Resources.closebutton;
+            panel1.BackgroundImage = Properties.Resources.minimaze;
+            panel3.BackgroundImage = Properties.Resources.config_unmarked;
+            panel4.BackgroundImage = Properties.Resources.Logo;
 
             try
             {
@@ -301,9 +301,8 @@ namespace DorvaTro
                     notifyIconCore.ShowBalloonTip(10000);
                     timerKillBallonText.Start();
                 }
-                catch (Exception ex)
+                catch
                 {
-                    string s = ex.Message;
                 }
             }
         }
@@ -622,7 +621,6 @@ namespace DorvaTro
                 TimeSpan timeout = TimeSpan.FromMilliseconds(20000);
                 service.Start();
                 service.WaitForStatus(ServiceControllerStatus.Running, timeout);
-                ServiceControllerStatus status = service.Status;
             }
             catch { }
             Starting = false;
@@ -697,12 +695,6 @@ namespace DorvaTro
 
 
                 notifyIconCore.BalloonTipText = "";
-                try
-                {
-                    string s1 = Resources.GetString("StringRunning");
-                    string s2 = Resources.GetString("StringStopped");
-                }
-                catch { }
                 string temp = Localhost.GetAllServicesAsBText();
                 // Status texts longer than 128 characters are replaced by a fixed message.
                 if (temp.Length > 128)
@@ -712,28 +704,23 @@ namespace DorvaTro
 
                 notifyIconCore.BalloonTipText = temp;
 
-                bool ended = false;
-
                 try
                 {
                     // The balloon is shown only on a change and only when ShowBalloon is on. Old
                     // states are recorded on every path, so the next tick compares against this
                     // snapshot.
-                    if (DidAnyStatusChanged(Localhost) && !ended && Localhost.MyConfigurationData.ShowBalloon)
+                    if (DidAnyStatusChanged(Localhost) && Localhost.MyConfigurationData.ShowBalloon)
                     {
-                        ended = true;
                         SetAllOldStates(Localhost);
                         notifyIconCore.ShowBalloonTip(10000);
                     }
                     else
                     {
-                        ended = true;
                         SetAllOldStates(Localhost);
                     }
                 }
                 catch
                 {
-                    ended = true;
                     SetAllOldStates(Localhost);
                 }
 
@@ -952,7 +939,6 @@ namespace DorvaTro
                 TimeSpan timeout = TimeSpan.FromMilliseconds(20000);
                 service.Stop();
                 service.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
-                ServiceControllerStatus status = service.Status;
             }
             catch { }
             // Reached even when stopping or waiting threw, because the exception is swallowed
