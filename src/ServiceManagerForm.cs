@@ -878,7 +878,8 @@ namespace DorvaTro
         {
 
             timerInit.Enabled = false;
-            // MyConfigurationData was filled in ServiceManagerFormLoad, which runs before this first tick.
+            // MyConfigurationData was filled in ServiceManagerFormLoad, which runs before this first
+            // tick.
             if (AutostartCalled || MyConfigurationData.AutoHide)
             {
                 Hide();
